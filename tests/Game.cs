@@ -1,0 +1,46 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The scripts keep their state in statics, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A fresh start of the game in the example host, driven by the example's commands.</summary>
+public class Game
+{
+    public readonly StringWriter Output = new StringWriter();
+    readonly Host host;
+
+    public Game(params string[] commands)
+    {
+        // A new run of the app: every static of the scripts back to its first value.
+        foreach (var type in typeof(Bullet).Assembly.GetTypes())
+        {
+            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+                field.SetValue(null, field.FieldType.IsValueType ? System.Activator.CreateInstance(field.FieldType) : null);
+            if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+        }
+        host = new Host(Output);
+        Do(commands);
+    }
+
+    public Game Do(params string[] commands)
+    {
+        foreach (var command in commands) host.Run(command);
+        return this;
+    }
+
+    public string Scene { get { return Engine.BuildList[Application.loadedLevel]; } }
+
+    public GameObject this[string name] { get { return Engine.Objects.FirstOrDefault(o => o.name == name); } }
+
+    /// <summary>Whether the last GUI pass drew this texture or text (at this rect's corner, when given).</summary>
+    public bool Drawn(string what, float x = -1, float y = -1)
+    {
+        return Engine.Drawn.Any(d => d.what == what && (x < 0 || (d.rect.x == x && d.rect.y == y)));
+    }
+
+    public bool Printed(string line) { return Output.ToString().Split('\n').Any(l => l.TrimEnd() == line); }
+}
