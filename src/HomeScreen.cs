@@ -144,6 +144,11 @@ public class HomeScreen : MonoBehaviour
                 }
             }
 
+            if(!isMore && GUI.Button(new Rect(934, 685, 69, 72), moreIconUp, GUIStyle.none))
+            {
+                isMore = true;
+            }
+
             if (isMore)
             {
                 // The share strip holds four stacked invisible buttons. Each rect's y range must

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,15 +14,14 @@ public class Game
     public readonly StringWriter Output = new StringWriter();
     readonly Host host;
 
+    /// <summary>The scripts' statics as a new run of the app has them, read before any test plays.</summary>
+    static readonly Dictionary<FieldInfo, object> firstValues = typeof(Bullet).Assembly.GetTypes()
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral).ToDictionary(f => f, f => f.GetValue(null));
+
     public Game(params string[] commands)
     {
-        // A new run of the app: every static of the scripts back to its first value.
-        foreach (var type in typeof(Bullet).Assembly.GetTypes())
-        {
-            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
-                field.SetValue(null, field.FieldType.IsValueType ? System.Activator.CreateInstance(field.FieldType) : null);
-            if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
-        }
+        foreach (var first in firstValues) first.Key.SetValue(null, first.Value);
         host = new Host(Output);
         Do(commands);
     }
@@ -42,5 +42,8 @@ public class Game
         return Engine.Drawn.Any(d => d.what == what && (x < 0 || (d.rect.x == x && d.rect.y == y)));
     }
 
-    public bool Printed(string line) { return Output.ToString().Split('\n').Any(l => l.TrimEnd() == line); }
+    public bool Printed(string line) { return Lines(line).Contains(line); }
+
+    /// <summary>The output lines that start with this text.</summary>
+    public string[] Lines(string start) { return Output.ToString().Split('\n').Select(l => l.TrimEnd()).Where(l => l.StartsWith(start)).ToArray(); }
 }
