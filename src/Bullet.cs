@@ -120,6 +120,7 @@ public AudioClip levelFailedSound;
 		// cage.
 		speed = UnityEngine.Random.Range(0.4f, 0.9f);
 		moveRight= true;
+		moveLeft = false;
 		egg = GameObject.FindWithTag("Egg");
 		arrow.renderer.enabled = false;
 		isStopped = false;
@@ -325,6 +326,7 @@ if (!Egg.isGameWin) {
 		nowMove = false;
 			isPlaying = false;
 			isStopped = false;
+			isReadyforNextShot = false;
 		playThrowSound = false;
 		playClearedSound= false;
 		playFailedSound = false;
@@ -354,7 +356,7 @@ if (!Egg.isGameWin) {
 
 	void OnCollisionEnter(Collision other) {
 		// Breaking the cage stops its motion and lets the egg fall by gravity.
-		if (other.collider.tag == "cage" | other.collider.tag == "CageBase") {
+		if (other.collider.tag == "cage" | other.collider.tag == "Cagebase") {
 			moveRight = false;
 			moveLeft = false;
 			Instantiate(boxSpoof, other.transform.position, transform.rotation);

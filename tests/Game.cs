@@ -42,6 +42,9 @@ public class Game
         return Engine.Drawn.Any(d => d.what == what && (x < 0 || (d.rect.x == x && d.rect.y == y)));
     }
 
+    /// <summary>The text of the label that the last GUI pass drew at this corner.</summary>
+    public string Label(float x, float y) { return Engine.Drawn.First(d => d.kind == "label" && d.rect.x == x && d.rect.y == y).what; }
+
     public bool Printed(string line) { return Lines(line).Contains(line); }
 
     /// <summary>The output lines that start with this text.</summary>
