@@ -124,6 +124,7 @@ public class EggMasher : MonoBehaviour {
 		pan = GameObject.FindWithTag("Pan");
 		speed = Random.Range (0.5f, 3f);
 		moveDown = true;
+		moveUp = false;
 		egg = GameObject.FindWithTag ("Egg");
 		omletePan = GameObject.FindWithTag("OmletePan");
 		omleteBowl = GameObject.FindWithTag("Omlete");

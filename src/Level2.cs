@@ -493,7 +493,7 @@ public class Level2 : MonoBehaviour
                 {
                     ResetLevel();
                 }
-                if (GUI.Button(new Rect(378, 587, 72, 75), GUIContent.none, GUIStyle.none))
+                if (GUI.Button(new Rect(582, 587, 72, 75), GUIContent.none, GUIStyle.none))
                 {
                     Application.LoadLevel("Level2");
                 }
