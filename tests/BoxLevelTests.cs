@@ -4,8 +4,6 @@ using Xunit;
 /// <summary>A level with the Level2 projectile script.</summary>
 public class BoxLevelTests
 {
-    static Vector3 At(Game game, string name) { return game[name].transform.position; }
-
     [Fact]
     public void PressOnTheProjectileDragsItAndARestOrALongPullLaunchesIt()
     {
@@ -16,14 +14,14 @@ public class BoxLevelTests
         Assert.Equal(45, game["Bird"].rigidbody.velocity.x, 1);
         Assert.Equal(15, game["Bird"].rigidbody.velocity.y, 1);
         game.Do("run 1.6");
-        Assert.Equal(Vector3.zero, At(game, "Bird"));
+        Assert.Equal(Vector3.zero, game.At("Bird"));
         Assert.Equal(1, Level2.playedChance);
         Assert.False(game["extraPlayer3"].renderer.enabled);
 
         // Past 4 units from the grab point it flies from there, not from where the mouse ends.
         game.Do("drag Bird 0 8");
         Assert.True(Level2.isPlaying);
-        Assert.True(At(game, "Bird").y < 4.8f);
+        Assert.True(game.At("Bird").y < 4.8f);
         Assert.True(game["Bird"].rigidbody.velocity.y < -50);
         game.Do("hit Bird sidewall", "run 0.1");
         Assert.Equal(2, Level2.playedChance);
@@ -100,12 +98,7 @@ public class BoxLevelTests
         Assert.Equal(0, Level2.playedChance);
         Assert.NotNull(game["Box"]);
 
-        Assert.True(game.Drawn("rightArrow", 934, 685));
-        game.Do("click 950 700", "run 5");
-        Assert.InRange(At(game, "Main Camera").x, 35, 36.5f);
-        Assert.True(game.Drawn("leftArrow", 934, 685));
-        game.Do("click 950 700", "run 5");
-        Assert.InRange(At(game, "Main Camera").x, 9.9f, 10.5f);
+        game.AssertArrowsPan(685);
         game.Do("click 40 40", "click 600 380");
         Assert.Equal("Level_Home", game.Scene);
     }

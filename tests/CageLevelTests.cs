@@ -5,22 +5,20 @@ using Xunit;
 /// <summary>A level with the default projectile script, Bullet. Level2 skips the instructions.</summary>
 public class CageLevelTests
 {
-    static float X(Game game, string name) { return game[name].transform.position.x; }
-
     [Fact]
     public void Level1OpensWithInstructionsAndFrozenTimeUntilATap()
     {
         var game = new Game("load Level1", "run 1");
         Assert.True(game.Drawn("InstructionBox"));
         Assert.Equal(0, Time.timeScale);
-        var cage = X(game, "MainCage");
+        var cage = game.At("MainCage").x;
         game.Do("run 1");
-        Assert.Equal(cage, X(game, "MainCage"));
+        Assert.Equal(cage, game.At("MainCage").x);
         game.Do("click 500 300", "run 1");
         Assert.Equal(1, Time.timeScale);
         Assert.False(game.Drawn("InstructionBox"));
         Assert.True(game.Drawn("levelName"));
-        Assert.NotEqual(cage, X(game, "MainCage"));
+        Assert.NotEqual(cage, game.At("MainCage").x);
 
         game.Do("load Level2", "run 1");
         Assert.False(game.Drawn("InstructionBox"));
@@ -35,8 +33,8 @@ public class CageLevelTests
         for (var frame = 0; frame < 30 * 60; frame++)
         {
             game.Do("run 0.02");
-            low = Math.Min(low, X(game, "MainCage"));
-            high = Math.Max(high, X(game, "MainCage"));
+            low = Math.Min(low, game.At("MainCage").x);
+            high = Math.Max(high, game.At("MainCage").x);
         }
         Assert.InRange(low, 19.9f, 20);
         Assert.InRange(high, 31, 31.1f);
@@ -49,14 +47,14 @@ public class CageLevelTests
         game.Do("run 0.2");
         Assert.True(game.Drawn("TapNextText"));
         game.Do("click 500 300", "run 0.1");
-        Assert.Equal(Vector3.zero, game["Bird"].transform.position);
+        Assert.Equal(Vector3.zero, game.At("Bird"));
         Assert.Equal(1, Bullet.playedChance);
         Assert.False(game["extraPlayer3"].renderer.enabled);
 
         // A shot still going at 15 s ends by itself, and its prompt goes with it: a later tap
         // counts no shot that was never played.
         game.Do("drag Bird -2 0", "run 15.2");
-        Assert.Equal(Vector3.zero, game["Bird"].transform.position);
+        Assert.Equal(Vector3.zero, game.At("Bird"));
         Assert.Equal(2, Bullet.playedChance);
         Assert.False(game.Drawn("TapNextText"));
         game.Do("click 500 300");
@@ -82,7 +80,7 @@ public class CageLevelTests
         Assert.True(Bullet.isPlaying);
 
         game = new Game("load Level2", "run 0.1", "drag Bird -5 0");
-        Assert.Equal(-2.2f, X(game, "Bird"), 3);
+        Assert.Equal(-2.2f, game.At("Bird").x, 3);
         Assert.Equal(2.2f * 800 / 60, game["Bird"].rigidbody.velocity.x, 2);
     }
 
@@ -112,15 +110,22 @@ public class CageLevelTests
         game.Do("run 0.5", "drag Bird -2 0", "hit Bird Cage", "run 1", "hit Egg Nest", "run 4");
     }
 
+    /// <summary>A shot that hits this part of the cage: the base goes, the egg falls, the cage stops.</summary>
+    static Game BreakCage(string level, string part)
+    {
+        var game = new Game("load " + level, "run 0.5", "drag Bird -2 0", "hit Bird " + part, "run 0.5");
+        var cage = game.At("MainCage").x;
+        Assert.Null(game["Cagebase"]);
+        Assert.True(game.At("Egg").y < 8);
+        game.Do("run 0.5");
+        Assert.Equal(cage, game.At("MainCage").x);
+        return game;
+    }
+
     [Fact]
     public void EggInTheNestClearsTheLevelSavesItAndItsButtonsLeadOn()
     {
-        var game = new Game("load Level15", "run 0.5", "drag Bird -2 0", "hit Bird Cage", "run 0.5");
-        var cage = X(game, "MainCage");
-        Assert.Null(game["Cagebase"]);
-        Assert.True(game["Egg"].transform.position.y < 8);
-        game.Do("run 0.5", "hit Egg Nest");
-        Assert.Equal(cage, X(game, "MainCage"));
+        var game = BreakCage("Level15", "Cage").Do("hit Egg Nest");
         Assert.InRange(Bullet.totalScore, 4997, 4999);
         game.Do("run 1.9");
         Assert.False(game.Drawn("levelCleared"));
@@ -155,12 +160,7 @@ public class CageLevelTests
     [Fact]
     public void HittingTheCageBaseAlsoBreaksTheCage()
     {
-        var game = new Game("load Level2", "run 0.5", "drag Bird -2 0", "hit Bird Cagebase", "run 0.5");
-        var cage = X(game, "MainCage");
-        Assert.Null(game["Cagebase"]);
-        Assert.True(game["Egg"].transform.position.y < 8);
-        game.Do("run 0.5");
-        Assert.Equal(cage, X(game, "MainCage"));
+        BreakCage("Level2", "Cagebase");
     }
 
     [Fact]
@@ -195,9 +195,9 @@ public class CageLevelTests
         game.Do("click 40 40");
         Assert.Equal(0, Time.timeScale);
         Assert.True(game.Drawn("pauseMenu"));
-        var cage = X(game, "MainCage");
+        var cage = game.At("MainCage").x;
         game.Do("run 1");
-        Assert.Equal(cage, X(game, "MainCage"));
+        Assert.Equal(cage, game.At("MainCage").x);
         game.Do("click 400 380", "run 0.1");
         Assert.Equal(1, Time.timeScale);
         Assert.False(game.Drawn("pauseMenu"));
@@ -209,7 +209,7 @@ public class CageLevelTests
         game.Do("run 1");
         Assert.True(game["extraPlayer3"].renderer.enabled);
         Assert.NotNull(game["Flappy1"]);
-        Assert.NotEqual(25, X(game, "MainCage"));
+        Assert.NotEqual(25, game.At("MainCage").x);
 
         game.Do("click 40 40", "click 600 380");
         Assert.Equal("Level_Home", game.Scene);
@@ -222,27 +222,22 @@ public class CageLevelTests
         for (var i = 0; i < 40 && !Bullet.moveLeft; i++) game.Do("run 0.5");
         Assert.True(Bullet.moveLeft);
         game.Do("click 40 40", "click 500 380", "run 1");
-        Assert.NotEqual(25, X(game, "MainCage"));
+        Assert.NotEqual(25, game.At("MainCage").x);
     }
 
     [Fact]
     public void CameraEasesPansByItsArrowsAndFollowsTheShotPastTheMiddleWall()
     {
-        var game = new Game("load Level2", "run 0.1");
-        Assert.True(game.Drawn("rightArrow", 934, 690));
-        game.Do("click 950 700", "run 0.8");
-        Assert.True(X(game, "Main Camera") > 50);
-        game.Do("run 5");
-        Assert.InRange(X(game, "Main Camera"), 35, 36.5f);
-        Assert.True(game.Drawn("leftArrow", 934, 690));
-        game.Do("click 950 700", "run 5");
-        Assert.InRange(X(game, "Main Camera"), 9.9f, 10.5f);
-        Assert.True(game.Drawn("rightArrow", 934, 690));
+        // Target1 starts pulling only one second in.
+        var game = new Game("load Level2", "click 950 700", "run 0.8");
+        Assert.True(game.At("Main Camera").x > 50);
 
+        game = new Game("load Level2", "run 0.1");
+        game.AssertArrowsPan(690);
         game.Do("drag Bird -2 0", "run 0.5");
-        Assert.InRange(X(game, "Main Camera"), 9.9f, 10.1f);
+        Assert.InRange(game.At("Main Camera").x, 9.9f, 10.1f);
         game.Do("hit Bird middlewall", "run 1");
-        Assert.True(X(game, "Main Camera") > 13);
+        Assert.True(game.At("Main Camera").x > 13);
     }
 
     [Fact]
@@ -271,11 +266,11 @@ public class CageLevelTests
     public void CloudDriftsRightAndWrapsBackAtANewHeight()
     {
         var game = new Game("load Level2", "run 0.1");
-        var start = X(game, "Cloud");
+        var start = game.At("Cloud").x;
         game.Do("run 1");
-        Assert.True(X(game, "Cloud") > start);
+        Assert.True(game.At("Cloud").x > start);
         game.Do("run 5");
-        Assert.InRange(X(game, "Cloud"), -20, -15);
-        Assert.InRange(game["Cloud"].transform.position.y, 10, 20);
+        Assert.InRange(game.At("Cloud").x, -20, -15);
+        Assert.InRange(game.At("Cloud").y, 10, 20);
     }
 }

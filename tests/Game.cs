@@ -36,6 +36,8 @@ public class Game
 
     public GameObject this[string name] { get { return Engine.Objects.FirstOrDefault(o => o.name == name); } }
 
+    public Vector3 At(string name) { return this[name].transform.position; }
+
     /// <summary>Whether the last GUI pass drew this texture or text (at this rect's corner, when given).</summary>
     public bool Drawn(string what, float x = -1, float y = -1)
     {
@@ -44,6 +46,19 @@ public class Game
 
     /// <summary>The text of the label that the last GUI pass drew at this corner.</summary>
     public string Label(float x, float y) { return Engine.Drawn.First(d => d.kind == "label" && d.rect.x == x && d.rect.y == y).what; }
+
+    /// <summary>From the start position: the right arrow at (934, arrowY) pans out until Target1's
+    /// pull holds the camera, then the left arrow brings it back.</summary>
+    public void AssertArrowsPan(float arrowY)
+    {
+        Assert.True(Drawn("rightArrow", 934, arrowY));
+        Do("click 950 700", "run 5");
+        Assert.InRange(At("Main Camera").x, 35, 36.5f);
+        Assert.True(Drawn("leftArrow", 934, arrowY));
+        Do("click 950 700", "run 5");
+        Assert.InRange(At("Main Camera").x, 9.9f, 10.5f);
+        Assert.True(Drawn("rightArrow", 934, arrowY));
+    }
 
     public bool Printed(string line) { return Lines(line).Contains(line); }
 

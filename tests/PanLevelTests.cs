@@ -5,8 +5,6 @@ using Xunit;
 /// <summary>A level with the EggMasher projectile script.</summary>
 public class PanLevelTests
 {
-    static Vector3 At(Game game, string name) { return game[name].transform.position; }
-
     [Fact]
     public void PanSweepsAndEachThrowEndsOffBoundsAtAWallAtRestOrByFastForward()
     {
@@ -15,8 +13,8 @@ public class PanLevelTests
         for (var frame = 0; frame < 30 * 60; frame++)
         {
             game.Do("run 0.02");
-            low = Math.Min(low, At(game, "Pan").y);
-            high = Math.Max(high, At(game, "Pan").y);
+            low = Math.Min(low, game.At("Pan").y);
+            high = Math.Max(high, game.At("Pan").y);
         }
         Assert.InRange(low, -0.1f, 0);
         Assert.InRange(high, 14, 14.1f);
@@ -27,7 +25,7 @@ public class PanLevelTests
         Assert.Equal(2 * 800f / 60, game["Bird"].rigidbody.velocity.x, 2);
         Assert.True(game.Printed("sound throwSound 0.5"));
         game.Do("run 3.2");
-        Assert.Equal(Vector3.zero, At(game, "Bird"));
+        Assert.Equal(Vector3.zero, game.At("Bird"));
         Assert.Equal(1, EggMasher.playedChance);
         Assert.False(game["extraPlayer1"].renderer.enabled);
 
@@ -49,7 +47,7 @@ public class PanLevelTests
         Assert.Equal(3, EggMasher.playedChance);
         game.Do("run 0.02");
         Assert.Equal(4, EggMasher.playedChance);
-        Assert.Equal(Vector3.zero, At(game, "Bird"));
+        Assert.Equal(Vector3.zero, game.At("Bird"));
     }
 
     [Fact]
@@ -124,12 +122,7 @@ public class PanLevelTests
         Assert.Equal(0, EggMasher.totalScore);
         Assert.NotNull(game["Flappy1"]);
 
-        Assert.True(game.Drawn("rightArrow", 934, 690));
-        game.Do("click 950 700", "run 5");
-        Assert.InRange(At(game, "Main Camera").x, 35, 36.5f);
-        Assert.True(game.Drawn("leftArrow", 934, 690));
-        game.Do("click 950 700", "run 5");
-        Assert.InRange(At(game, "Main Camera").x, 9.9f, 10.5f);
+        game.AssertArrowsPan(690);
         game.Do("click 40 40", "click 600 380");
         Assert.Equal("Level_Home", game.Scene);
     }
@@ -141,6 +134,6 @@ public class PanLevelTests
         for (var i = 0; i < 80 && !EggMasher.moveUp; i++) game.Do("run 0.5");
         Assert.True(EggMasher.moveUp);
         game.Do("click 40 40", "click 600 380", "load Level3 EggMasher", "run 1");
-        Assert.NotEqual(7, At(game, "Pan").y);
+        Assert.NotEqual(7, game.At("Pan").y);
     }
 }

@@ -11,7 +11,7 @@ public class StoryTests
         game.Do("run 10");
         Assert.Equal("Story", game.Scene);
         Assert.True(game.Drawn("playButton", 835, 694));
-        Assert.InRange(game["Main Camera"].transform.position.x, 20, 30);
+        Assert.InRange(game.At("Main Camera").x, 20, 30);
         game.Do("run 0.2");
         Assert.Equal("Level1", game.Scene);
 
