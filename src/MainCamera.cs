@@ -34,7 +34,8 @@ public class MainCamera : MonoBehaviour
     {
         // Following state comes from Bullet's statics, not this object's.
         isNowMoved = Bullet.nowMove;
-        if (pauseforWhile == true)
+        // The pull back to Target1 gives way while the shot is followed or the camera pans right.
+        if (pauseforWhile == true && !isMoveRight && !(isNowMoved && Bullet.isPlaying))
         {
             var xP = Mathf.Lerp(transform.position.x, Target1.position.x, 0.05f);
             transform.position = new Vector3(xP, Y, Z);

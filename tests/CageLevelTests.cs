@@ -236,8 +236,8 @@ public class CageLevelTests
         game.AssertArrowsPan(690);
         game.Do("drag Bird -2 0", "run 0.5");
         Assert.InRange(game.At("Main Camera").x, 9.9f, 10.1f);
-        game.Do("hit Bird middlewall", "run 1");
-        Assert.True(game.At("Main Camera").x > 13);
+        game.Do("hit Bird middlewall", "run 2");
+        Assert.InRange(game.At("Main Camera").x, 50, 65);
     }
 
     [Fact]

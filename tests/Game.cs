@@ -47,13 +47,13 @@ public class Game
     /// <summary>The text of the label that the last GUI pass drew at this corner.</summary>
     public string Label(float x, float y) { return Engine.Drawn.First(d => d.kind == "label" && d.rect.x == x && d.rect.y == y).what; }
 
-    /// <summary>From the start position: the right arrow at (934, arrowY) pans out until Target1's
-    /// pull holds the camera, then the left arrow brings it back.</summary>
+    /// <summary>From the start position: the right arrow at (934, arrowY) pans out to Target2, then
+    /// the left arrow brings it back.</summary>
     public void AssertArrowsPan(float arrowY)
     {
         Assert.True(Drawn("rightArrow", 934, arrowY));
         Do("click 950 700", "run 5");
-        Assert.InRange(At("Main Camera").x, 35, 36.5f);
+        Assert.InRange(At("Main Camera").x, 59.9f, 60);
         Assert.True(Drawn("leftArrow", 934, arrowY));
         Do("click 950 700", "run 5");
         Assert.InRange(At("Main Camera").x, 9.9f, 10.5f);
