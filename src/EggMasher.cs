@@ -342,7 +342,8 @@ public class EggMasher : MonoBehaviour {
 	IEnumerator GroundedWaitAndPlay(){
 		//Wait Until 2 sec
 		yield return new WaitForSeconds (2f);
-		PlayerReset();
+		if (isStopped)
+			PlayerReset();
 	}
 
 	/// <summary>

@@ -207,7 +207,8 @@ public class Level2 : MonoBehaviour
     {
         // WaitForSeconds runs on scaled time, so it does not finish while timeScale is 0.
         yield return new WaitForSeconds(2);
-        PlayerReset();
+        if (isStopped)
+            PlayerReset();
     }
 
     #region AFTER_SCORE

@@ -32,6 +32,10 @@ public class BoxLevelTests
         game.Do("run 0.2");
         Assert.Equal(3, Level2.playedChance);
         Assert.False(game["extraPlayer1"].renderer.enabled);
+
+        // A try reset at a wall while resting is not counted again by its rest's wait.
+        game.Do("drag Bird -2 0", "hit Bird Ground", "run 1", "hit Bird sidewall", "run 1.1");
+        Assert.Equal(4, Level2.playedChance);
     }
 
     static void Win(Game game)

@@ -48,6 +48,11 @@ public class PanLevelTests
         game.Do("run 0.02");
         Assert.Equal(4, EggMasher.playedChance);
         Assert.Equal(Vector3.zero, game.At("Bird"));
+
+        // A throw reset at a wall while resting is not reset again by its rest's wait.
+        game.Do("drag Bird -2 0", "hit Bird Pan", "run 1", "hit Bird sidewall", "drag Bird -2 0", "run 1.1");
+        Assert.Equal(5, EggMasher.playedChance);
+        Assert.NotEqual(Vector3.zero, game.At("Bird"));
     }
 
     [Fact]
