@@ -177,12 +177,11 @@ public AudioClip levelFailedSound;
 			timer += Time.deltaTime;
 			arrow.renderer.enabled = false;
 		}
-		// On Android the first touch is read even when no finger is down, so this branch expects a
-		// touch to be present every frame.
+		// On Android the first touch is read while a finger is down; otherwise the last point stays.
 		if (Application.platform != RuntimePlatform.Android) {
 			touchPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0)) ;
 		}
-		else {
+		else if (Input.touchCount > 0) {
 			touchPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0)) ;
 
 		}

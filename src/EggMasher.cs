@@ -217,9 +217,9 @@ public class EggMasher : MonoBehaviour {
 
 		if(Application.platform != RuntimePlatform.Android){
 			touchPosition =  Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
-		}else{
-			// On Android the first touch is read every frame. GetTouch(0) needs at least one
-			// active touch.
+		}else if (Input.touchCount > 0){
+			// On Android the first touch is read while a finger is down. GetTouch(0) needs at
+			// least one active touch.
 			touchPosition =  Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0));
 		}
 

@@ -26,6 +26,8 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.pressed; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.released; }
 
+        /// <summary>A desktop player: no touch screen.</summary>
+        public static int touchCount { get { return 0; } }
         public static Touch GetTouch(int index) { return new Touch { position = Engine.mouse }; }
     }
 
