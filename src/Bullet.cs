@@ -234,10 +234,10 @@ public AudioClip levelFailedSound;
 						_isDragged = false; 
 						rigidbody.useGravity = true;
 						// The velocity points from the drag point back to the rest position. For
-						// example, pulled 2 units left it is (2,0,0) * 800 * deltaTime, about 26.7
-						// at 60 fps, so launch speed also depends on frame time.
+						// example, pulled 2 units left it is (2,0,0) * 800 / 60, about 26.7, at
+						// any frame rate.
 						Vector3 shotVelocity = new Vector3 (_originalPosition .x - transform.position.x, _originalPosition .y - transform.position.y, 0); 
-						rigidbody.velocity = shotVelocity * 800f * Time.deltaTime;
+						rigidbody.velocity = shotVelocity * (800f / 60f);
 				}
 				foreach (GameObject item in ropes) {
 						item.GetComponent<LineRenderer> ().SetPosition (1, _originalPosition); 

@@ -277,10 +277,9 @@ public class EggMasher : MonoBehaviour {
 				// The impulse points from the release point back toward where the press began, so
 				// dragging left flings right.
 				var impulse = new Vector3(_originalPosition.x - transform.position.x, _originalPosition.y - transform.position.y, 0);
-				// Launch velocity is the drag offset scaled by 800 and the frame's deltaTime. A
-				// 2-unit pull at 60 fps gives about 2 * 800 * 0.0167 ≈ 26.7 units/s, so the same
-				// pull launches slower at higher frame rates.
-				rigidbody.velocity = impulse * 800f * Time.deltaTime; 
+				// Launch velocity is the drag offset scaled by 800 / 60. A 2-unit pull gives about
+				// 2 * 800 / 60 ≈ 26.7 units/s at any frame rate.
+				rigidbody.velocity = impulse * (800f / 60f); 
 			}
 			// Reset Ropes
 			foreach (GameObject rope in ropes) {
