@@ -452,7 +452,7 @@ if (!Egg.isGameWin) {
 		
 			GUI.Label(new Rect(891, 30, 115, 25), string.Empty + (int) lastScore, style);
 			if (lastScore < totalScore)
-				lastScore = lastScore + decrement;
+				lastScore = Mathf.Min(lastScore + decrement, totalScore);
 
 			if (GUI.Button (new Rect (10, 10, 69, 71), pauseButton, GUIStyle.none)) {
 				isPaused = true;

@@ -520,11 +520,11 @@ public class EggMasher : MonoBehaviour {
 				GUI.DrawTexture (new Rect (447, 10, 130, 41), levelName);
 				GUI.DrawTexture (new Rect (780, 20, 234, 47), ScoreUI);
 				// The displayed score climbs by 1% of the total per GUI call, so it takes about
-				// 100 calls to catch up. It can overshoot by up to one step.
+				// 100 calls to catch up, and it stops at the total.
 				float SpeedText = totalScore / 100;
 				GUI.Label (new Rect (891, 30, 115, 25), "" + (int)lastScore, style);
 				if (lastScore < totalScore) {
-					lastScore += SpeedText;
+					lastScore = Mathf.Min(lastScore + SpeedText, totalScore);
 				}
 				if(GUI.Button(new Rect(10,10,69,71),pauseButton,GUIStyle.none)){
 					isPaused = true;

@@ -359,7 +359,7 @@ public class Level2 : MonoBehaviour
             GUI.Label(new Rect(891, 30, 115, 25), string.Empty + (int)lastScore, style);
             if (lastScore < totalScore)
             {
-                lastScore += tempScore;
+                lastScore = Mathf.Min(lastScore + tempScore, totalScore);
             }
 
             //pauseButton
