@@ -389,7 +389,7 @@ public class EggMasher : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if (other.collider.tag == "Flappy") {
 			scoreObjects += 1;
-			GameObject go = (GameObject)Instantiate (flappySpoof, other.transform.position, transform.rotation);
+			Instantiate (flappySpoof, other.transform.position, transform.rotation);
 
 			//Add Score Particle Effect
 			scorePosition = other.transform.position;
@@ -412,7 +412,7 @@ public class EggMasher : MonoBehaviour {
 
 	void OnCollisionEnter(Collision other){
 		if (other.collider.tag == "Pan") {
-			GameObject go = (GameObject)Instantiate (boxSpoof, other.transform.position, transform.rotation);
+			Instantiate (boxSpoof, other.transform.position, transform.rotation);
 			audio.PlayOneShot (poof, 2F);
 			player.renderer.enabled = false;
 			omletePan.renderer.enabled = true;
@@ -420,7 +420,7 @@ public class EggMasher : MonoBehaviour {
 		}
 		// Only the bowl adds score. The pan and ground only swap the egg sprite.
 		if (other.collider.tag == "Bowl") {
-			GameObject go = (GameObject)Instantiate (boxSpoof, other.transform.position, transform.rotation);
+			Instantiate (boxSpoof, other.transform.position, transform.rotation);
 			audio.PlayOneShot (poof, 2F);
 			totalScore = totalScore + 5000 - timeSpent;
 			player.renderer.enabled = false;
@@ -428,7 +428,7 @@ public class EggMasher : MonoBehaviour {
 			omleteBowl.renderer.enabled = true;
 		}
 		if (other.collider.tag == "Ground") {
-			GameObject go = (GameObject)Instantiate (boxSpoof, other.transform.position, transform.rotation);
+			Instantiate (boxSpoof, other.transform.position, transform.rotation);
 			audio.PlayOneShot (poof, 2F);
 			player.renderer.enabled = false;
 			omletePan.renderer.enabled = false;
