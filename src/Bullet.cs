@@ -130,7 +130,6 @@ public AudioClip levelFailedSound;
 		_startRotation = transform.rotation;
 		newHighScore = PlayerPrefs.GetInt("Player Score");
 		oldHighScore = newHighScore;
-		Star0 = Star0;
 		nowMove = false;
 		playThrowSound = false;
 		playClearedSound = false;
@@ -399,7 +398,6 @@ if (!Egg.isGameWin) {
 		_startRotation = transform.rotation;
 		newHighScore = PlayerPrefs.GetInt("Player Score");
 		oldHighScore = newHighScore;
-		Star0 = Star0;
 		timer = 0;
 		nowMove = false;
 		playThrowSound = false;

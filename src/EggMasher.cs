@@ -139,7 +139,6 @@ public class EggMasher : MonoBehaviour {
 		newHighScore = PlayerPrefs.GetInt("Player Score");
 		oldHighScore = newHighScore;
 
-		Star0 = Star0;
 		nowMove = false;
 		playThrowSound = playClearedSound = playFailedSound = false;
 	}
@@ -485,7 +484,6 @@ public class EggMasher : MonoBehaviour {
 		newHighScore = PlayerPrefs.GetInt("Player Score");
 		oldHighScore = newHighScore;
 
-		Star0 = Star0;
 		timer = 0;
 		nowMove = playThrowSound = false;
 	}

@@ -108,8 +108,6 @@ public class Level2 : MonoBehaviour
         oldHighScore = newHighScore;
         newStarEarned = PlayerPrefs.GetInt("Level1 Stars");
         oldStarsEarned = newStarEarned;
-
-        Star0 = Star0;
     }
 
     private void Update()
@@ -327,8 +325,6 @@ public class Level2 : MonoBehaviour
         oldHighScore = newHighScore;
         newStarEarned = PlayerPrefs.GetInt("Level1 Stars");
         oldStarsEarned = newStarEarned;
-
-        Star0 = Star0;
     }
 
     #region GUI
