@@ -445,12 +445,12 @@ if (!Egg.isGameWin) {
 			
 				// The shown score climbs by a hundredth of the total each frame, so it reaches it
 				// in about 100 frames.
-				float decrement = totalScore / 100;
+				float scoreStep = totalScore / 100;
 
 		
 			GUI.Label(new Rect(891, 30, 115, 25), string.Empty + (int) lastScore, style);
 			if (lastScore < totalScore)
-				lastScore = Mathf.Min(lastScore + decrement, totalScore);
+				lastScore = Mathf.Min(lastScore + scoreStep, totalScore);
 
 			if (GUI.Button (new Rect (10, 10, 69, 71), pauseButton, GUIStyle.none)) {
 				isPaused = true;
@@ -526,7 +526,7 @@ if (!Egg.isGameWin) {
 				GUI.DrawTexture (new Rect (0, 0, 1024, 768), blackUI, ScaleMode.StretchToFill); // canvas part
 				GUI.DrawTexture (new Rect (272, 159, 479, 502), levelCleared, ScaleMode.StretchToFill); // empty canvas
 
-				float decrement = lastScore / 100;
+				float scoreStep = lastScore / 100;
 
 				GUI.Label (new Rect (535, 375, 115, 25), string.Empty + (int)lastScore2, style2);
 				GUI.Label (new Rect (535, 425, 115, 25), string.Empty + newHighScore, style2);
@@ -534,7 +534,7 @@ if (!Egg.isGameWin) {
 					GUI.DrawTexture (new Rect (635, 405, 116, 58), NewText, ScaleMode.StretchToFill);
 				}
 				if (lastScore2 < lastScore)
-					lastScore2 = lastScore2 + decrement;
+					lastScore2 = lastScore2 + scoreStep;
 				else
 					lastScore2 = lastScore;
 				GUI.DrawTexture (new Rect (373, 239, 270, 98), Star0, ScaleMode.StretchToFill);	
@@ -581,12 +581,12 @@ if (!Egg.isGameWin) {
 					GUI.DrawTexture (new Rect (635, 405, 116, 58), NewText, ScaleMode.StretchToFill);
 				}
 
-				float decrement = lastScore / 100;
+				float scoreStep = lastScore / 100;
 
 				GUI.Label (new Rect (535, 375, 115, 25), string.Empty + (int)lastScore2, style2);
 				GUI.Label (new Rect (535, 425, 115, 25), string.Empty + newHighScore, style2);
 				if (lastScore2 < lastScore)
-					lastScore2 = lastScore2 + decrement;
+					lastScore2 = lastScore2 + scoreStep;
 				else 
 					lastScore2 = lastScore;
 				GUI.DrawTexture (new Rect (373, 239, 270, 98), Star0, ScaleMode.StretchToFill);	

@@ -519,10 +519,10 @@ public class EggMasher : MonoBehaviour {
 				GUI.DrawTexture (new Rect (780, 20, 234, 47), ScoreUI);
 				// The displayed score climbs by 1% of the total per GUI call, so it takes about
 				// 100 calls to catch up, and it stops at the total.
-				float SpeedText = totalScore / 100;
+				float scoreStep = totalScore / 100;
 				GUI.Label (new Rect (891, 30, 115, 25), "" + (int)lastScore, style);
 				if (lastScore < totalScore) {
-					lastScore = Mathf.Min(lastScore + SpeedText, totalScore);
+					lastScore = Mathf.Min(lastScore + scoreStep, totalScore);
 				}
 				if(GUI.Button(new Rect(10,10,69,71),pauseButton,GUIStyle.none)){
 					isPaused = true;
@@ -589,14 +589,14 @@ public class EggMasher : MonoBehaviour {
 				GUI.DrawTexture(new Rect(272,159,479,502),levelCleared);
 				// The end-screen score counts up toward lastScore in 1% steps, then snaps to it
 				// exactly.
-				float SpeedText = lastScore / 100;
+				float scoreStep = lastScore / 100;
 				GUI.Label(new Rect(535, 375 ,115,25), ""+(int)lastScore2,style2);
 				GUI.Label(new Rect(535, 425 ,115,25), ""+newHighScore,style2);
 				if(oldHighScore<newHighScore){
 					GUI.DrawTexture(new Rect(635,405,116,58),NewText);
 				}
 				if (lastScore2 < lastScore ) {
-					lastScore2 += SpeedText;
+					lastScore2 += scoreStep;
 				}else
 				{
 					lastScore2 = lastScore;
@@ -628,11 +628,11 @@ public class EggMasher : MonoBehaviour {
 				if(oldHighScore<newHighScore){
 					GUI.DrawTexture(new Rect(635,405,116,58),NewText);
 				}
-				float SpeedText = lastScore / 100;
+				float scoreStep = lastScore / 100;
 				GUI.Label(new Rect(535, 375 ,115,25), ""+(int)lastScore2,style2);
 				GUI.Label(new Rect(535, 425 ,115,25), ""+newHighScore,style2);
 				if (lastScore2 < lastScore ) {
-					lastScore2 += SpeedText;
+					lastScore2 += scoreStep;
 				}else
 				{
 					lastScore2 = lastScore;

@@ -351,11 +351,11 @@ public class Level2 : MonoBehaviour
             // lastScore climbs by 1% of totalScore per OnGUI call. OnGUI runs several times per
             // frame, so the count-up speed depends on GUI events, not frames. Example: totalScore
             // 9960 gives steps of 99.6.
-            float tempScore = totalScore / 100;
+            float scoreStep = totalScore / 100;
             GUI.Label(new Rect(891, 30, 115, 25), string.Empty + (int)lastScore, style);
             if (lastScore < totalScore)
             {
-                lastScore = Mathf.Min(lastScore + tempScore, totalScore);
+                lastScore = Mathf.Min(lastScore + scoreStep, totalScore);
             }
 
             //pauseButton
@@ -426,7 +426,7 @@ public class Level2 : MonoBehaviour
                 GUI.DrawTexture(new Rect(272, 159, 479, 502), levelCleared);
 
                 // Same 1% count-up as line 316, this time from lastScore into lastScore2.
-                float tempScore = lastScore / 100;
+                float scoreStep = lastScore / 100;
                 GUI.Label(new Rect(535, 375, 115, 25), string.Empty + (int)lastScore2, style2);
                 GUI.Label(new Rect(535, 425, 115, 25), string.Empty + newHighScore, style2);
                 if (oldHighScore < newHighScore)
@@ -436,7 +436,7 @@ public class Level2 : MonoBehaviour
 
                 if (lastScore2 < lastScore)
                 {
-                    lastScore2 += tempScore;
+                    lastScore2 += scoreStep;
                 }
                 else
                 {
@@ -517,13 +517,13 @@ public class Level2 : MonoBehaviour
                     GUI.DrawTexture(new Rect(635, 405, 116, 58), NewText);
                 }
 
-                float tempScore = lastScore / 100;
+                float scoreStep = lastScore / 100;
                 GUI.Label(new Rect(535, 375, 115, 25), string.Empty + (int)lastScore2, style2);
                 GUI.Label(new Rect(535, 425, 115, 25), string.Empty + newHighScore, style2);
 
                 if (lastScore2 < lastScore)
                 {
-                    lastScore2 += tempScore;
+                    lastScore2 += scoreStep;
                 }
                 else
                 {
