@@ -161,16 +161,16 @@ public AudioClip levelFailedSound;
 		// Hides one spare-shot icon per shot used: the third icon after the first shot, the first
 		// icon after the third.
 		if (playedChance == 1) {
-			GameObject plyr3 = GameObject.Find("extraPlayer3");
-			plyr3.renderer.enabled = false;
+			GameObject extraPlayer = GameObject.Find("extraPlayer3");
+			extraPlayer.renderer.enabled = false;
 		}
 		if (playedChance == 2) {
-			GameObject plyr3 = GameObject.Find("extraPlayer2");
-			plyr3.renderer.enabled = false;
+			GameObject extraPlayer = GameObject.Find("extraPlayer2");
+			extraPlayer.renderer.enabled = false;
 		}
 		if (playedChance == 3) {
-			GameObject plyr3 = GameObject.Find("extraPlayer1");
-			plyr3.renderer.enabled = false;
+			GameObject extraPlayer = GameObject.Find("extraPlayer1");
+			extraPlayer.renderer.enabled = false;
 		}
 		if(isPlaying){
 			timer += Time.deltaTime;
