@@ -15,7 +15,7 @@ public class MainCamera : MonoBehaviour
     public Transform Target;
     private float _smooth = 5f;
     private bool isNowMoved;
-    private bool pauseforWhile;
+    private bool isDelayOver;
 
     public static bool isMoveRight;
     public static bool isMoveLeft;
@@ -35,7 +35,7 @@ public class MainCamera : MonoBehaviour
         // Following state comes from Bullet's statics, not this object's.
         isNowMoved = Bullet.nowMove;
         // The pull back to Target1 gives way while the shot is followed or the camera pans right.
-        if (pauseforWhile == true && !isMoveRight && !(isNowMoved && Bullet.isPlaying))
+        if (isDelayOver == true && !isMoveRight && !(isNowMoved && Bullet.isPlaying))
         {
             var xP = Mathf.Lerp(transform.position.x, Target1.position.x, 0.05f);
             transform.position = new Vector3(xP, Y, Z);
@@ -71,7 +71,7 @@ public class MainCamera : MonoBehaviour
     IEnumerator WaitAndPlay()
     {
         yield return new WaitForSeconds(1);
-        pauseforWhile = true;
+        isDelayOver = true;
 
     }
 }

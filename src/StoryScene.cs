@@ -14,7 +14,7 @@ public class StoryScene : MonoBehaviour
     public Transform Target1;
     public Transform Target2;
     private bool isMoved;
-    private bool pauseForWhile;
+    private bool isDelayOver;
     private float tempTime;
 
 
@@ -26,14 +26,14 @@ public class StoryScene : MonoBehaviour
 	{
         tempTime = 0;
 	    isMoved = false;
-	    pauseForWhile = false;
+	    isDelayOver = false;
 	    StartCoroutine(WaitAndPlay());
 	}
 
     IEnumerator WaitAndPlay() // Start Delay
     {
         yield return new WaitForSeconds(1.5f);
-        pauseForWhile = true;
+        isDelayOver = true;
     }
 	
 	// Update is called once per frame
@@ -55,7 +55,7 @@ public class StoryScene : MonoBehaviour
 	        Application.LoadLevel("Level1");
 	    }
 
-	    if (pauseForWhile == true)
+	    if (isDelayOver == true)
 	    {
 	        // A Lerp factor of 0.01 closes 1% of the gap per frame, slower than the gameplay
 	        // camera.
