@@ -40,8 +40,6 @@ public class Egg : MonoBehaviour {
 		if (other.collider.tag == "Nest" && !omlete.renderer.enabled) { 
 			Bullet.totalScore += (5000 - Bullet.timeSpent);
 			audio.PlayOneShot (poof, 2);
-			// Only the last write counts, so on a win the level is never marked failed.
-			isGameFailed = true;
 			isGameWin = true;
 			isGameFailed = false;
 		}
