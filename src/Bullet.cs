@@ -510,8 +510,7 @@ if (!Egg.isGameWin) {
 						renderer.enabled = false;
 					}
 
-			// addScore is only ever set to false in the code shown, so this bonus never adds
-			// points.
+			// Nothing sets addScore to true, so this bonus never adds points.
 			if (addScore) {
 				totalScore += (5000 - timeSpent);
 				addScore = false;

@@ -575,8 +575,8 @@ public class EggMasher : MonoBehaviour {
 		// NextLevelOpen also rewrites PlayerPrefs each call.
 		if (Egg.isGameWin) {
 			StartCoroutine(WaitAndPlay ());
-			// addScore is a one-shot flag raised elsewhere. Clearing it here keeps the win bonus
-			// from being added again on later GUI calls.
+			// addScore is a one-shot flag that nothing sets to true. Clearing it here keeps the
+			// win bonus from being added again on later GUI calls.
 			if(addScore){
 				totalScore = totalScore + 5000 - timeSpent;
 				addScore = false;

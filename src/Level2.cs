@@ -258,7 +258,7 @@ public class Level2 : MonoBehaviour
             Instantiate(flappySpoof, other.transform.position, transform.rotation);
             Destroy(other.gameObject);
 
-            // Same formula as line 108. Later hits score less.
+            // Same formula as a box hit. Later hits score less.
             totalScore = totalScore + 5000 - timeSpent;
         }
 
@@ -425,7 +425,7 @@ public class Level2 : MonoBehaviour
                 GUI.DrawTexture(new Rect(0, 0, 1024, 768), blackUI);
                 GUI.DrawTexture(new Rect(272, 159, 479, 502), levelCleared);
 
-                // Same 1% count-up as line 316, this time from lastScore into lastScore2.
+                // Same 1% count-up as the score bar, this time from lastScore into lastScore2.
                 float scoreStep = lastScore / 100;
                 GUI.Label(new Rect(535, 375, 115, 25), string.Empty + (int)lastScore2, style2);
                 GUI.Label(new Rect(535, 425, 115, 25), string.Empty + newHighScore, style2);
