@@ -206,7 +206,7 @@ public AudioClip levelFailedSound;
 			touchDownPosition = new Vector3(touchPosition.x, touchPosition.y, 0);
 						// A drag only starts when the press lands within one unit of the
 						// projectile.
-						if (Vector3.Distance(touchPosition, transform.position) < 1) {
+						if (Vector3.Distance(touchPosition, transform.position) < LineWidth) {
 
 				_isDragged = true;
 						}
