@@ -206,27 +206,27 @@ public class HomeScreen : MonoBehaviour
                 isLevelSelect = false;
                 print("LEVEL SELECT CLOSE");
             }
-            Texture2D Star;
+            Texture2D level1Stars;
             // The stored value maps inversely to the star image: 1 shows star3, 2 shows star2, 3
             // or 4 shows star1, and anything else shows star0. An unplayed level reads 0 because
             // GetInt returns 0 for a missing key, so it shows star0. Every level block below
             // repeats this same mapping with its own key.
             if(PlayerPrefs.GetInt("Level1 Stars") == 1)
             {
-                Star = star3;
+                level1Stars = star3;
             }
             else if (PlayerPrefs.GetInt("Level1 Stars") == 2)
             {
-                Star = star2;
+                level1Stars = star2;
             }
             else if (PlayerPrefs.GetInt("Level1 Stars") == 3 || PlayerPrefs.GetInt("Level1 Stars") == 4)
             {
-                Star = star1;
+                level1Stars = star1;
             }
             else 
-                Star = star0;
+                level1Stars = star0;
 
-            GUI.DrawTexture(new Rect(266, 240, 53, 16), Star, ScaleMode.ScaleToFit);
+            GUI.DrawTexture(new Rect(266, 240, 53, 16), level1Stars, ScaleMode.ScaleToFit);
 
             //LEVEL1
             if(GUI.Button(new Rect(248, 180, 90, 90), GUIContent.none, GUIStyle.none))
@@ -251,26 +251,26 @@ public class HomeScreen : MonoBehaviour
                 // its star strip and button.
                 GUI.DrawTexture(new Rect(359, 169, 109, 115), level2, ScaleMode.ScaleToFit);
 
-                Texture2D Star2 ;
+                Texture2D level2Stars ;
                 if (PlayerPrefs.GetInt("Level2 Stars") == 1)
                 {
-                    Star2 = star3;
+                    level2Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level2 Stars") == 2)
                 {
-                    Star2 = star2;
+                    level2Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level2 Stars") == 3 || PlayerPrefs.GetInt("Level2 Stars") == 4)
                 {
-                    Star2 = star1;
+                    level2Stars = star1;
                 }
                 else
-                    Star2 = star0;
+                    level2Stars = star0;
 
                 // Star strips sit at a fixed offset inside each slot: 18 px right of the slot's
                 // left edge and 60 px below the button's top. For level 2 that is 360+18=378 and
                 // 180+60=240. Moving a slot means moving its strip and button together.
-                GUI.DrawTexture(new Rect(378, 240, 53, 16), Star2, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(378, 240, 53, 16), level2Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL2
                 if (GUI.Button(new Rect(360, 180, 90, 90), GUIContent.none, GUIStyle.none))
@@ -288,23 +288,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(467, 169, 113, 115), level3, ScaleMode.ScaleToFit);
 
-                Texture2D Star3;
+                Texture2D level3Stars;
                 if (PlayerPrefs.GetInt("Level3 Stars") == 1)
                 {
-                    Star3 = star3;
+                    level3Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level3 Stars") == 2)
                 {
-                    Star3 = star2;
+                    level3Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level3 Stars") == 3 || PlayerPrefs.GetInt("Level3 Stars") == 4)
                 {
-                    Star3 = star1;
+                    level3Stars = star1;
                 }
                 else
-                    Star3 = star0;
+                    level3Stars = star0;
 
-                GUI.DrawTexture(new Rect(486, 240, 53, 16), Star3, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(486, 240, 53, 16), level3Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL3
                 if (GUI.Button(new Rect(467, 180, 90, 90), GUIContent.none, GUIStyle.none))
@@ -319,23 +319,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(579, 169, 107, 115), level4, ScaleMode.ScaleToFit);
 
-                Texture2D Star4;
+                Texture2D level4Stars;
                 if (PlayerPrefs.GetInt("Level4 Stars") == 1)
                 {
-                    Star4 = star3;
+                    level4Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level4 Stars") == 2)
                 {
-                    Star4 = star2;
+                    level4Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level4 Stars") == 3 || PlayerPrefs.GetInt("Level4 Stars") == 4)
                 {
-                    Star4 = star1;
+                    level4Stars = star1;
                 }
                 else
-                    Star4 = star0;
+                    level4Stars = star0;
 
-                GUI.DrawTexture(new Rect(598, 240, 53, 16), Star4, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(598, 240, 53, 16), level4Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL4
                 if (GUI.Button(new Rect(580, 180, 90, 90), GUIContent.none, GUIStyle.none))
@@ -350,23 +350,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(685, 169, 88, 115), level5, ScaleMode.ScaleToFit);
 
-                Texture2D Star5;
+                Texture2D level5Stars;
                 if (PlayerPrefs.GetInt("Level5 Stars") == 1)
                 {
-                    Star5 = star3;
+                    level5Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level5 Stars") == 2)
                 {
-                    Star5 = star2;
+                    level5Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level5 Stars") == 3 || PlayerPrefs.GetInt("Level5 Stars") == 4)
                 {
-                    Star5 = star1;
+                    level5Stars = star1;
                 }
                 else
-                    Star5 = star0;
+                    level5Stars = star0;
 
-                GUI.DrawTexture(new Rect(704, 240, 53, 16), Star5, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(704, 240, 53, 16), level5Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL5
                 if (GUI.Button(new Rect(685, 180, 90, 90), GUIContent.none, GUIStyle.none))
@@ -383,23 +383,23 @@ public class HomeScreen : MonoBehaviour
                 // y=296.
                 GUI.DrawTexture(new Rect(248, 283, 112, 116), level6, ScaleMode.ScaleToFit);
 
-                Texture2D Star6;
+                Texture2D level6Stars;
                 if (PlayerPrefs.GetInt("Level6 Stars") == 1)
                 {
-                    Star6 = star3;
+                    level6Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level6 Stars") == 2)
                 {
-                    Star6 = star2;
+                    level6Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level6 Stars") == 3 || PlayerPrefs.GetInt("Level6 Stars") == 4)
                 {
-                    Star6 = star1;
+                    level6Stars = star1;
                 }
                 else
-                    Star6 = star0;
+                    level6Stars = star0;
 
-                GUI.DrawTexture(new Rect(266, 358, 53, 16), Star6, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(266, 358, 53, 16), level6Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL6
                 if (GUI.Button(new Rect(248, 296, 90, 90), GUIContent.none, GUIStyle.none))
@@ -414,23 +414,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(359, 283, 108, 116), level7, ScaleMode.ScaleToFit);
 
-                Texture2D Star7;
+                Texture2D level7Stars;
                 if (PlayerPrefs.GetInt("Level7 Stars") == 1)
                 {
-                    Star7 = star3;
+                    level7Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level7 Stars") == 2)
                 {
-                    Star7 = star2;
+                    level7Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level7 Stars") == 3 || PlayerPrefs.GetInt("Level7 Stars") == 4)
                 {
-                    Star7 = star1;
+                    level7Stars = star1;
                 }
                 else
-                    Star7 = star0;
+                    level7Stars = star0;
 
-                GUI.DrawTexture(new Rect(378, 358, 53, 16), Star7, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(378, 358, 53, 16), level7Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL7
                 if (GUI.Button(new Rect(360, 296, 90, 90), GUIContent.none, GUIStyle.none))
@@ -445,23 +445,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(467, 283, 113, 116), level8, ScaleMode.ScaleToFit);
 
-                Texture2D Star8;
+                Texture2D level8Stars;
                 if (PlayerPrefs.GetInt("Level8 Stars") == 1)
                 {
-                    Star8 = star3;
+                    level8Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level8 Stars") == 2)
                 {
-                    Star8 = star2;
+                    level8Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level8 Stars") == 3 || PlayerPrefs.GetInt("Level8 Stars") == 4)
                 {
-                    Star8 = star1;
+                    level8Stars = star1;
                 }
                 else
-                    Star8 = star0;
+                    level8Stars = star0;
 
-                GUI.DrawTexture(new Rect(486, 358, 53, 16), Star8, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(486, 358, 53, 16), level8Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL8
                 if (GUI.Button(new Rect(467, 296, 90, 90), GUIContent.none, GUIStyle.none))
@@ -476,23 +476,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(579, 283, 107, 116), level9, ScaleMode.ScaleToFit);
 
-                Texture2D Star9;
+                Texture2D level9Stars;
                 if (PlayerPrefs.GetInt("Level9 Stars") == 1)
                 {
-                    Star9 = star3;
+                    level9Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level9 Stars") == 2)
                 {
-                    Star9 = star2;
+                    level9Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level9 Stars") == 3 || PlayerPrefs.GetInt("Level9 Stars") == 4)
                 {
-                    Star9 = star1;
+                    level9Stars = star1;
                 }
                 else
-                    Star9 = star0;
+                    level9Stars = star0;
 
-                GUI.DrawTexture(new Rect(598, 358, 53, 16), Star9, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(598, 358, 53, 16), level9Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL9
                 if (GUI.Button(new Rect(580, 296, 90, 90), GUIContent.none, GUIStyle.none))
@@ -507,23 +507,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(685, 283, 87, 116), level10, ScaleMode.ScaleToFit);
 
-                Texture2D Star10;
+                Texture2D level10Stars;
                 if (PlayerPrefs.GetInt("Level10 Stars") == 1)
                 {
-                    Star10 = star3;
+                    level10Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level10 Stars") == 2)
                 {
-                    Star10 = star2;
+                    level10Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level10 Stars") == 3 || PlayerPrefs.GetInt("Level10 Stars") == 4)
                 {
-                    Star10 = star1;
+                    level10Stars = star1;
                 }
                 else
-                    Star10 = star0;
+                    level10Stars = star0;
 
-                GUI.DrawTexture(new Rect(704, 358, 53, 16), Star10, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(704, 358, 53, 16), level10Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL10
                 if (GUI.Button(new Rect(685, 296, 90, 90), GUIContent.none, GUIStyle.none))
@@ -540,23 +540,23 @@ public class HomeScreen : MonoBehaviour
                 // the upper rows.
                 GUI.DrawTexture(new Rect(248, 398, 112, 105), level11, ScaleMode.ScaleToFit);
 
-                Texture2D Star11;
+                Texture2D level11Stars;
                 if (PlayerPrefs.GetInt("Level11 Stars") == 1)
                 {
-                    Star11 = star3;
+                    level11Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level11 Stars") == 2)
                 {
-                    Star11 = star2;
+                    level11Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level11 Stars") == 3 || PlayerPrefs.GetInt("Level11 Stars") == 4)
                 {
-                    Star11 = star1;
+                    level11Stars = star1;
                 }
                 else
-                    Star11 = star0;
+                    level11Stars = star0;
 
-                GUI.DrawTexture(new Rect(266, 470, 53, 16), Star11, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(266, 470, 53, 16), level11Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL11
                 if (GUI.Button(new Rect(248, 410, 90, 90), GUIContent.none, GUIStyle.none))
@@ -570,23 +570,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(359, 398, 108, 105), level12, ScaleMode.ScaleToFit);
 
-                Texture2D Star12;
+                Texture2D level12Stars;
                 if (PlayerPrefs.GetInt("Level12 Stars") == 1)
                 {
-                    Star12 = star3;
+                    level12Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level12 Stars") == 2)
                 {
-                    Star12 = star2;
+                    level12Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level12 Stars") == 3 || PlayerPrefs.GetInt("Level12 Stars") == 4)
                 {
-                    Star12 = star1;
+                    level12Stars = star1;
                 }
                 else
-                    Star12 = star0;
+                    level12Stars = star0;
 
-                GUI.DrawTexture(new Rect(378, 470, 53, 16), Star12, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(378, 470, 53, 16), level12Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL12
                 if (GUI.Button(new Rect(360, 410, 90, 90), GUIContent.none, GUIStyle.none))
@@ -601,23 +601,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(467, 398, 113, 105), level13, ScaleMode.ScaleToFit);
 
-                Texture2D Star13;
+                Texture2D level13Stars;
                 if (PlayerPrefs.GetInt("Level13 Stars") == 1)
                 {
-                    Star13 = star3;
+                    level13Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level13 Stars") == 2)
                 {
-                    Star13 = star2;
+                    level13Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level13 Stars") == 3 || PlayerPrefs.GetInt("Level13 Stars") == 4)
                 {
-                    Star13 = star1;
+                    level13Stars = star1;
                 }
                 else
-                    Star13 = star0;
+                    level13Stars = star0;
 
-                GUI.DrawTexture(new Rect(486, 470, 53, 16), Star13, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(486, 470, 53, 16), level13Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL13
                 if (GUI.Button(new Rect(467, 410, 90, 90), GUIContent.none, GUIStyle.none))
@@ -632,23 +632,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(579, 398, 107, 105), level14, ScaleMode.ScaleToFit);
 
-                Texture2D Star14;
+                Texture2D level14Stars;
                 if (PlayerPrefs.GetInt("Level14 Stars") == 1)
                 {
-                    Star14 = star3;
+                    level14Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level14 Stars") == 2)
                 {
-                    Star14 = star2;
+                    level14Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level14 Stars") == 3 || PlayerPrefs.GetInt("Level14 Stars") == 4)
                 {
-                    Star14 = star1;
+                    level14Stars = star1;
                 }
                 else
-                    Star14 = star0;
+                    level14Stars = star0;
 
-                GUI.DrawTexture(new Rect(598, 470, 53, 16), Star14, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(598, 470, 53, 16), level14Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL14
                 if (GUI.Button(new Rect(580, 410, 90, 90), GUIContent.none, GUIStyle.none))
@@ -663,23 +663,23 @@ public class HomeScreen : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(685, 398, 87, 105), level15, ScaleMode.ScaleToFit);
 
-                Texture2D Star15;
+                Texture2D level15Stars;
                 if (PlayerPrefs.GetInt("Level15 Stars") == 1)
                 {
-                    Star15 = star3;
+                    level15Stars = star3;
                 }
                 else if (PlayerPrefs.GetInt("Level15 Stars") == 2)
                 {
-                    Star15 = star2;
+                    level15Stars = star2;
                 }
                 else if (PlayerPrefs.GetInt("Level15 Stars") == 3 || PlayerPrefs.GetInt("Level15 Stars") == 4)
                 {
-                    Star15 = star1;
+                    level15Stars = star1;
                 }
                 else
-                    Star15 = star0;
+                    level15Stars = star0;
 
-                GUI.DrawTexture(new Rect(704, 470, 53, 16), Star15, ScaleMode.ScaleToFit);
+                GUI.DrawTexture(new Rect(704, 470, 53, 16), level15Stars, ScaleMode.ScaleToFit);
 
                 //LEVEL15
                 if (GUI.Button(new Rect(685, 410, 90, 90), GUIContent.none, GUIStyle.none))
